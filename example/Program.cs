@@ -15,7 +15,7 @@ public static class Program
         menu.PanelUI = new GameObject { name = "PanelUI" };
         menu.HelpPanel = new GameObject { name = "HelpPanel", activeSelf = false };
         menu.ExitPanel = new GameObject { name = "ExitPanel", activeSelf = false };
-        menu.RecordText = new Text { text = "RÈCORD: " + PlayerPrefs.GetFloat("MaxScore") };
+        menu.RecordText = new Text();
         menu.Taps = new[] { new AudioClip { name = "tap1" }, new AudioClip { name = "tap2" } };
         if (sceneName == "Game")
         {

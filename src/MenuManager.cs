@@ -14,13 +14,12 @@ public class MenuManager : MonoBehaviour
 
     public void Start()
     {
-        // When retuning to the main menu, show the maximum score if it's higher than the previous one.
+        // When returning to the main menu, save the score as the maximum if it's higher, then show the maximum.
         if (PlayerPrefs.GetFloat("CurrentTurnsScore") > PlayerPrefs.GetFloat("MaxScore"))
         {
-            // The record text is set only when beaten; otherwise it keeps its scene value.
-            RecordText.text = "RÈCORD: " + PlayerPrefs.GetFloat("CurrentTurnsScore").ToString();
             PlayerPrefs.SetFloat("MaxScore", PlayerPrefs.GetFloat("CurrentTurnsScore"));
         }
+        RecordText.text = "RÈCORD: " + PlayerPrefs.GetFloat("MaxScore").ToString();
 
         ASource = GetComponent<AudioSource>();
     }

@@ -15,7 +15,7 @@ public class GameTests
     }
 
     [Fact]
-    public void MainMenuShowsAndSavesTheRecordOnlyWhenBeaten()
+    public void MainMenuShowsTheRecordAndSavesItOnlyWhenBeaten()
     {
         PlayerPrefs.SetFloat("MaxScore", 2);
         foreach (var (years, record) in new[] { (3, 3), (1, 3) })
