@@ -11,15 +11,15 @@ public class GameOverCard
 public class GameOverManager : MonoBehaviour
 {
     public GameOverCard[] GameOverCards;
-    private int LoosingIndex;
+    private int LosingIndex;
     public RawImage Photo;
 
     private void Start()
     {
         // GameOverCards needs at least six entries, one per Ending value written by GameManager.
-        LoosingIndex = PlayerPrefs.GetInt("Ending"); // Retrieve the loosing conditions and show it
-        GameOverCards[LoosingIndex].Description.SetActive(true);
-        Photo.texture = GameOverCards[LoosingIndex].CardImage;
-        Debug.Log(GameOverCards[LoosingIndex].CardImage.name);
+        LosingIndex = PlayerPrefs.GetInt("Ending"); // Retrieve the losing condition and show it
+        GameOverCards[LosingIndex].Description.SetActive(true);
+        Photo.texture = GameOverCards[LosingIndex].CardImage;
+        Debug.Log(GameOverCards[LosingIndex].CardImage.name);
     }
 }
